@@ -22,6 +22,15 @@ public static class Scenes
 		Engine.m_buildOrder.Add("MainMenu");
 		Engine.m_scenes["MainMenu"] = f_MainMenu;
 		Engine.m_scenes["GameOne"] = f_GameOne;
+		Engine.m_scenes["Music"] = () => f_Picker("_m", "melody1", 10, 0f).AddComponent<C_Mus_Scene>();
+		Engine.m_scenes["Karaoke"] = () => f_Picker("_m", "melody1", 30, 0f).AddComponent<C_Mus_Scene>();
+		Engine.m_scenes["Music_instr"] = () => f_Picker("_i", "instrument1", 70, 0f).AddComponent<C_ButtAll>();
+		Engine.m_scenes["Rejim3_buttons"] = () => f_Picker("_i", "instrument1", 50, 0f).AddComponent<C_ButtAll>();
+		Engine.m_scenes["Scene_with_Buttons"] = () =>
+		{
+			f_Picker("_a", "animal1", 0, 2.5f);
+			f_Picker("_i", "instrument1", 20, -2.5f).AddComponent<C_ButtAll>();
+		};
 	}
 
 	static GameObject f_Object(string name, string tag, float x, float y, GameObject parent)
@@ -173,5 +182,44 @@ public static class Scenes
 		}
 		f_Animator(GameObject.Find("exit"), "click", 0.3f, "f_Reset_Scale2");
 		GameObject.Find("exit").AddComponent<C_Scale_Butt>();
+	}
+
+	/// <summary>
+	/// A picker scene's screen (built once) and one pair of panels, right and left, starting off screen
+	/// with five icons each, ids first to first + 9. Returns the object for the scene's script.
+	/// </summary>
+	static GameObject f_Picker(string panels, string tag, int first, float y)
+	{
+		if (Camera.main == null)
+		{
+			f_Screen(18.9f).gameObject.AddComponent<C_Start>();
+			f_Object("Picker", null, 18.9f, 0f, null);
+		}
+		GameObject right = f_Object("right" + panels, null, 37.5f, y, null);
+		GameObject left = f_Object("left" + panels, null, 0f, y, null);
+		for (int i = 0; i < 10; i++)
+		{
+			int id = first + i;
+			GameObject o = f_Object("icon" + id, tag, 0f, 1.8f - 0.9f * (i % 5), i < 5 ? right : left);
+			f_Sprite(o, "icon" + id);
+			f_Collider(o, 0.8f);
+			f_Animator(o, "click", 0.3f, "f_Reset_Scale3");
+			o.AddComponent<C_Scale_Butt>();
+			if (tag == "melody1")
+			{
+				o.AddComponent<C_Melody_Icon>().id = id;
+			}
+			else if (tag == "instrument1")
+			{
+				o.AddComponent<C_Instrument_Icon>().id = id;
+			}
+			else
+			{
+				C_Animal_Icon animal = o.AddComponent<C_Animal_Icon>();
+				animal.id = id;
+				animal.audio = f_Sources(o, "audio", 7);
+			}
+		}
+		return GameObject.Find("Picker");
 	}
 }
