@@ -43,12 +43,17 @@ public class GameOneTests
 	}
 
 	[Fact]
-	public void MenuTapStopsARunningDemo()
+	public void MenuTapStopsARunningDemoOrKaraoke()
 	{
 		Game game = new Game();
 		game.ToGameOne();
 		game.Do("tap mus", "tap menu");
 		Assert.DoesNotContain("play sounds", game.Do("wait 5"));
+		game = new Game();
+		game.ToGameOne();
+		game.Do("tap karaoke", "tap menu");
+		Assert.DoesNotContain("stop bar5", game.Do("tap bar5", "wait 1"));
+		Assert.Equal("bar5", Game.Red());
 	}
 
 	[Fact]
