@@ -1476,7 +1476,7 @@ public class C_ButtonController : MonoBehaviour {
 			// demo.
 			int ind2 = 0;
 
-			while (ind2 < timing1.Count-1 && access2) {
+			while (ind2 <= timing1.Count && access2) {
 				if (ind2 == 0) {
 					// Karaoke maps pitches onto seven drums only: 72 and 74 wrap to drums 0 and 1.
 					// A pitch outside the list leaves id_3 at its previous value.
@@ -1562,9 +1562,8 @@ public class C_ButtonController : MonoBehaviour {
 										id_3 = 1;						
 										break;
 								}
-								// The last pair is never highlighted. When ind2 stops advancing,
-								// the loop keeps waiting on the same drum until access2 is
-								// cleared.
+								// After the last pair is played, ind2 stops advancing and the
+								// loop keeps waiting on the same drum until access2 is cleared.
 								if (ind2 < note.Count - 1) {
 									barabans [id_3].transform.Find ("note2").gameObject.SetActive (true);
 									barabans [id_3].transform.Find ("note2").transform.parent.gameObject.GetComponent<SpriteRenderer> ().color = Color.red;

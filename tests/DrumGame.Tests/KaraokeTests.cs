@@ -24,6 +24,22 @@ public class KaraokeTests
 	}
 
 	[Fact]
+	public void KaraokeTakesEveryNoteToTheLast()
+	{
+		Game game = new Game();
+		game.ToGameOne();
+		game.Do("tap karaoke");
+		string taps = "";
+		for (int i = 0; i < 8; i++)
+		{
+			taps += Game.Red() + " ";
+			game.Do("tap " + Game.Red(), "wait 1");
+		}
+		Assert.Equal("bar5 bar3 bar5 bar3 bar4 bar3 bar2 bar1 ", taps);
+		Assert.Equal("", Game.Red());
+	}
+
+	[Fact]
 	public void NextInKaraokeOpensKaraokeWhosePickStartsThatMelody()
 	{
 		Game game = new Game();

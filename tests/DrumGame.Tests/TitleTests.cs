@@ -61,6 +61,7 @@ public class TitleTests
 		Assert.DoesNotContain("ad:", game.Do("wait 88", "tap play", "wait 1"));
 		game = new Game();
 		Assert.Contains("ad: full-screen banner", game.Do("wait 90", "tap play", "wait 1"));
-		Assert.DoesNotContain("ad:", game.Do("tap next", "wait 1"));
+		Assert.DoesNotContain("ad:", game.Do("tap next", "wait 1", "tap icon3", "wait 88"));
+		Assert.Contains("ad: full-screen banner", game.Do("wait 2", "tap next", "wait 1"));
 	}
 }
