@@ -78,9 +78,9 @@ public static class Host
 		{
 			spot = new Vector3(x, y, 0f);
 		}
-		else if (GameObject.Find(arg) != null)
+		else if (GameObject.Find(arg) is GameObject target)
 		{
-			spot = GameObject.Find(arg).transform.position;
+			spot = target.transform.position;
 		}
 		else
 		{

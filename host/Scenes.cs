@@ -180,8 +180,7 @@ public static class Scenes
 			f_Sprite(item, items[i]);
 			f_Collider(item, 1f);
 		}
-		f_Animator(GameObject.Find("exit"), "click", 0.3f, "f_Reset_Scale2");
-		GameObject.Find("exit").AddComponent<C_Scale_Butt>();
+		f_Animator(GameObject.Find("exit"), "click", 0.3f, "f_Reset_Scale2").gameObject.AddComponent<C_Scale_Butt>();
 	}
 
 	/// <summary>
