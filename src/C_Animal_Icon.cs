@@ -15,10 +15,18 @@ public class C_Animal_Icon : MonoBehaviour
 	void Start ()
 	{
 		// Assumes the inspector list has at least seven entries. Every icon appends to the shared
-		// static list, which is never cleared, so it grows on each Start.
+		// static list and takes its entries out again in OnDestroy.
 		for (int i1=0;i1<7;i1++)
 		{
 			audio1.Add(audio[i1]);
+		}
+	}
+
+	void OnDestroy ()
+	{
+		foreach (AudioSource a in audio)
+		{
+			audio1.Remove(a);
 		}
 	}
 }

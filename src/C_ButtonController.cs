@@ -1163,6 +1163,8 @@ public class C_ButtonController : MonoBehaviour {
 					audio1.Play();
 					for (int i = 0; i < barabans.Count; i++) {
 						barabans [i].GetComponent<AudioSource> ().clip = bells [i].clip;
+						barabans [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f);
+						shad [i].GetComponent<SpriteRenderer> ().enabled = false;
 					}
 					active_sounds = bells;
 					// Clears leftover highlight animations and melody audio from the previous
@@ -1187,7 +1189,9 @@ public class C_ButtonController : MonoBehaviour {
 						GameObject.Find("menu").GetComponent<Animator>().SetBool("nazad", true);
 					}
 					// access2 is raised again in the same frame, just before the new karaoke
-					// coroutine starts. The new coroutine needs it true to run its loop.
+					// coroutine starts. The new coroutine needs it true to run its loop, so a
+					// running one is stopped first, or it would go on beside the new one.
+					StopAllCoroutines ();
 					access2 = true;
 					MemoryStream ms = new MemoryStream(a.bytes);
 					C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(ms));
@@ -1203,6 +1207,7 @@ public class C_ButtonController : MonoBehaviour {
 					sp_for_menu = hit.collider.gameObject.GetComponent<SpriteRenderer>().sprite;
 					for (int i = 0; i < barabans.Count; i++) {
 						barabans [i].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f);
+						shad [i].GetComponent<SpriteRenderer> ().enabled = false;
 					}
                    // Deactivated and then reactivated later in this block within the same frame.
                    rejim3.SetActive(false);
@@ -1225,7 +1230,9 @@ public class C_ButtonController : MonoBehaviour {
                     C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(ms));
 					print (note.Count);
 					print (timing.Count);
-                    // Must be true before f_Play_rej2 starts, or its loop exits at once.
+                    // Must be true before f_Play_rej2 starts, or its loop exits at once. A
+                    // running demo is stopped first, or it would resume beside the new one.
+                    StopAllCoroutines ();
                     access1 = true;
 						StartCoroutine (f_Play_rej2 (timing, note));
 						if (GameObject.Find ("menu").GetComponent<Animator> ().GetBool ("vipad")) {

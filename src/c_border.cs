@@ -43,7 +43,7 @@ public class c_border : MonoBehaviour
 		}
 		if(me_side == borderSide.center)
 		{
-			transform.position =new Vector3(zero.x,zero.y,transform.position.z);
+			transform.position =new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,transform.position.z);
 		}
 		if(me_side == borderSide.leftOffScene)
 		{

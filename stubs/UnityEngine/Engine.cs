@@ -33,6 +33,7 @@ namespace UnityEngine
 		class Routine
 		{
 			public GameObject m_owner;
+			public MonoBehaviour m_script;
 			public IEnumerator m_steps;
 			public float m_resume;
 			public int m_frame;
@@ -53,7 +54,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start for new scripts, Update for all, the coroutines that are due, then a
-		/// scene load that was asked for.
+		/// scene load that was asked for (OnDestroy for the scripts that go).
 		/// </summary>
 		public static void f_Frame()
 		{
@@ -93,6 +94,7 @@ namespace UnityEngine
 				foreach (GameObject o in m_objects)
 				{
 					o.m_destroyed = true;
+					o.SendMessage("OnDestroy", null);
 				}
 				m_objects.Clear();
 				m_routines.Clear();
@@ -104,11 +106,19 @@ namespace UnityEngine
 		/// <summary>
 		/// Runs the coroutine's first step at once; it goes on with its object.
 		/// </summary>
-		internal static void f_StartCoroutine(GameObject owner, IEnumerator steps)
+		internal static void f_StartCoroutine(GameObject owner, IEnumerator steps, MonoBehaviour script = null)
 		{
-			Routine r = new Routine { m_owner = owner, m_steps = steps };
+			Routine r = new Routine { m_owner = owner, m_script = script, m_steps = steps };
 			m_routines.Add(r);
 			f_Step(r);
+		}
+
+		/// <summary>
+		/// Ends the coroutines that the script started.
+		/// </summary>
+		internal static void f_StopCoroutines(MonoBehaviour script)
+		{
+			m_routines.RemoveAll(r => r.m_script == script);
 		}
 
 		static void f_Step(Routine r)

@@ -138,7 +138,12 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Engine.f_StartCoroutine(gameObject, routine);
+			Engine.f_StartCoroutine(gameObject, routine, this);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.f_StopCoroutines(this);
 		}
 
 		public void StartCoroutine(string methodName)
