@@ -23,7 +23,6 @@ public class c_border : MonoBehaviour
 	
 	void Start()
 	{
-		Vector3 zero = Camera.main.ScreenToWorldPoint(Vector3.zero);
 		m_left = Camera.main.ScreenToWorldPoint(Vector3.zero).x;
 		// Right edge is the mirror of the left edge, valid only when the camera sits at x 0.
 		m_right = -m_left;
@@ -33,13 +32,13 @@ public class c_border : MonoBehaviour
 		
 		if(me_side == borderSide.left)
 		{
-			transform.position =new Vector3(zero.x,transform.position.y,transform.position.z);
+			transform.position =new Vector3(m_left,transform.position.y,transform.position.z);
 		}
 		else
 		{
 			// Every side but left lands on the right edge first; the later checks then override
 			// center and off-scene.
-			transform.position =new Vector3(zero.x*(-1),transform.position.y,transform.position.z);
+			transform.position =new Vector3(m_right,transform.position.y,transform.position.z);
 		}
 		if(me_side == borderSide.center)
 		{
