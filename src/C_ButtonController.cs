@@ -352,9 +352,8 @@ public class C_ButtonController : MonoBehaviour {
 				current_sound = "02_Bye Bye Baby";
 				// The XML asset fills timing and note, which are read as pairs: an even index
 				// starts a note, and the next index ends it.
-				TextAsset a = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
-				MemoryStream ms = new MemoryStream (a.bytes);
-				C_XMLReader.f_ReadXml (timing,note, new XmlTextReader (ms));
+				TextAsset melody10 = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing,note, new XmlTextReader (new MemoryStream (melody10.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 // active_sounds is set only by the current_melody1 switch above, so the demo plays
@@ -369,9 +368,8 @@ public class C_ButtonController : MonoBehaviour {
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 
 				current_sound = "04_Elochka";
-				TextAsset t = (TextAsset)Resources.Load ("04_Elochka", typeof(TextAsset));
-				MemoryStream ms1 = new MemoryStream (t.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms1));
+				TextAsset melody11 = (TextAsset)Resources.Load ("04_Elochka", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody11.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -384,9 +382,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "08_Happy Children Song";
-				TextAsset f = (TextAsset)Resources.Load ("08_Happy Children Song", typeof(TextAsset));
-				MemoryStream ms2 = new MemoryStream (f.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms2));
+				TextAsset melody12 = (TextAsset)Resources.Load ("08_Happy Children Song", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody12.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -399,9 +396,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "10_Little Lamb";
-				TextAsset e = (TextAsset)Resources.Load ("10_Little Lamb", typeof(TextAsset));
-				MemoryStream ms3 = new MemoryStream (e.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms3));
+				TextAsset melody13 = (TextAsset)Resources.Load ("10_Little Lamb", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody13.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -414,9 +410,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "17_Summer Song";
-				TextAsset d = (TextAsset)Resources.Load ("17_Summer Song", typeof(TextAsset));
-				MemoryStream ms4 = new MemoryStream (d.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms4));
+				TextAsset melody14 = (TextAsset)Resources.Load ("17_Summer Song", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody14.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -429,9 +424,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "03_Do Re Mi";
-				TextAsset c = (TextAsset)Resources.Load ("03_Do Re Mi", typeof(TextAsset));
-				MemoryStream ms5 = new MemoryStream (c.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms5));
+				TextAsset melody15 = (TextAsset)Resources.Load ("03_Do Re Mi", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody15.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -444,9 +438,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "07_Gusi";
-				TextAsset b1 = (TextAsset)Resources.Load ("07_Gusi", typeof(TextAsset));
-				MemoryStream ms6 = new MemoryStream (b1.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms6));
+				TextAsset melody16 = (TextAsset)Resources.Load ("07_Gusi", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody16.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -459,9 +452,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "09_Jingle Bells";
-				TextAsset a2 = (TextAsset)Resources.Load ("09_Jingle Bells", typeof(TextAsset));
-				MemoryStream ms7 = new MemoryStream (a2.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms7));
+				TextAsset melody17 = (TextAsset)Resources.Load ("09_Jingle Bells", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody17.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -474,9 +466,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "11_Little Star";
-				TextAsset z = (TextAsset)Resources.Load ("11_Little Star", typeof(TextAsset));
-				MemoryStream ms8 = new MemoryStream (z.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms8));
+				TextAsset melody18 = (TextAsset)Resources.Load ("11_Little Star", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody18.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -489,9 +480,8 @@ public class C_ButtonController : MonoBehaviour {
 				rejim3.GetComponent<BoxCollider2D> ().size = new Vector3 (1f, 1f, 1f);
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id].sprite;
 				current_sound = "21_Tango";
-				TextAsset s = (TextAsset)Resources.Load ("21_Tango", typeof(TextAsset));
-				MemoryStream ms9 = new MemoryStream (s.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms9));
+				TextAsset melody19 = (TextAsset)Resources.Load ("21_Tango", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody19.bytes)));
 				print (note.Count);
 				print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -592,9 +582,8 @@ public class C_ButtonController : MonoBehaviour {
 				ind = 0;
 			ind2 = 0;
 			
-				TextAsset a3 = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
-				MemoryStream ms10 = new MemoryStream (a3.bytes);
-				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms10));
+				TextAsset melody30 = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
+				C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody30.bytes)));
 				current_sound = "02_Bye Bye Baby";
 				StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -609,9 +598,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset b2 = (TextAsset)Resources.Load ("04_Elochka", typeof(TextAsset));
-			MemoryStream ms11 = new MemoryStream (b2.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms11));
+			TextAsset melody31 = (TextAsset)Resources.Load ("04_Elochka", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody31.bytes)));
 			current_sound = "04_Elochka";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -624,9 +612,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a4 = (TextAsset)Resources.Load ("08_Happy Children Song", typeof(TextAsset));
-			MemoryStream ms12 = new MemoryStream (a4.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms12));
+			TextAsset melody32 = (TextAsset)Resources.Load ("08_Happy Children Song", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody32.bytes)));
 			current_sound = "08_Happy Children Song";
 			StartCoroutine (f_Play_rej3 (timing, note));
 				icon.GetComponent<SpriteRenderer> ().sprite = icons [id - 20].sprite;
@@ -638,9 +625,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a5 = (TextAsset)Resources.Load ("10_Little Lamb", typeof(TextAsset));
-			MemoryStream ms13 = new MemoryStream (a5.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms13));
+			TextAsset melody33 = (TextAsset)Resources.Load ("10_Little Lamb", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody33.bytes)));
 			current_sound = "10_Little Lamb";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -653,9 +639,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a6 = (TextAsset)Resources.Load ("17_Summer Song", typeof(TextAsset));
-			MemoryStream ms14 = new MemoryStream (a6.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms14));
+			TextAsset melody34 = (TextAsset)Resources.Load ("17_Summer Song", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody34.bytes)));
 			current_sound = "17_Summer Song";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -668,9 +653,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a7 = (TextAsset)Resources.Load ("03_Do Re Mi", typeof(TextAsset));
-			MemoryStream ms15 = new MemoryStream (a7.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms15));
+			TextAsset melody35 = (TextAsset)Resources.Load ("03_Do Re Mi", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody35.bytes)));
 			current_sound = "03_Do Re Mi";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -683,9 +667,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a8 = (TextAsset)Resources.Load ("07_Gusi", typeof(TextAsset));
-			MemoryStream ms16 = new MemoryStream (a8.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms16));
+			TextAsset melody36 = (TextAsset)Resources.Load ("07_Gusi", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody36.bytes)));
 			current_sound = "07_Gusi";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -698,9 +681,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a9 = (TextAsset)Resources.Load ("09_Jingle Bells", typeof(TextAsset));
-			MemoryStream ms17 = new MemoryStream (a9.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms17));
+			TextAsset melody37 = (TextAsset)Resources.Load ("09_Jingle Bells", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody37.bytes)));
 			current_sound = "09_Jingle Bells";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -713,9 +695,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset b3 = (TextAsset)Resources.Load ("11_Little Star", typeof(TextAsset));
-			MemoryStream ms18 = new MemoryStream (b3.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms18));
+			TextAsset melody38 = (TextAsset)Resources.Load ("11_Little Star", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody38.bytes)));
 			current_sound = "11_Little Star";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -728,9 +709,8 @@ public class C_ButtonController : MonoBehaviour {
 				id2 = 3;
 			ind = 0;
 			ind2 = 0;
-			TextAsset a10 = (TextAsset)Resources.Load ("21_Tango", typeof(TextAsset));
-			MemoryStream ms19 = new MemoryStream (a10.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms19));
+			TextAsset melody39 = (TextAsset)Resources.Load ("21_Tango", typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody39.bytes)));
 			current_sound = "21_Tango";
 			StartCoroutine (f_Play_rej3 (timing, note));
 
@@ -749,10 +729,9 @@ public class C_ButtonController : MonoBehaviour {
 			}
 				active_sounds = oboe;
 			// Reloads the melody chosen earlier. If current_sound does not name an existing
-			// resource, Resources.Load returns null and a.bytes fails.
-			TextAsset a11 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms20 = new MemoryStream (a11.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms20));
+			// resource, Resources.Load returns null and melody50.bytes fails.
+			TextAsset melody50 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody50.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 51:
@@ -764,9 +743,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = guitar [i].clip;
 			}
 				active_sounds = guitar;
-			TextAsset a12 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms21 = new MemoryStream (a12.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms21));
+			TextAsset melody51 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody51.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 52: 
@@ -778,9 +756,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = trump [i].clip;
 			}
 				active_sounds = trump;
-			TextAsset a13 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms22 = new MemoryStream (a13.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms22));
+			TextAsset melody52 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody52.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 53:
@@ -792,9 +769,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = violin [i].clip;
 			}
 				active_sounds = violin;
-			TextAsset a14 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms23 = new MemoryStream (a14.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms23));
+			TextAsset melody53 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody53.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 54: 
@@ -806,9 +782,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = orch [i].clip;
 			}
 				active_sounds = orch;
-			TextAsset a15 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms24 = new MemoryStream (a15.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms24));
+			TextAsset melody54 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody54.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 55:
@@ -820,9 +795,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = bells [i].clip;
 			}
 				active_sounds = bells;
-			TextAsset a16 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms25 = new MemoryStream (a16.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms25));
+			TextAsset melody55 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody55.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 56: 
@@ -834,9 +808,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = accor [i].clip;
 			}
 				active_sounds = accor;
-			TextAsset a17 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms26 = new MemoryStream (a17.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms26));
+			TextAsset melody56 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody56.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 57: 
@@ -848,9 +821,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = flute [i].clip;
 			}
 				active_sounds = flute;
-			TextAsset a18 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms27 = new MemoryStream (a18.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms27));
+			TextAsset melody57 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody57.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 58: 
@@ -862,9 +834,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = barab [i].clip;
 			}
 				active_sounds = barab;
-			TextAsset a19 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms28 = new MemoryStream (a19.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms28));
+			TextAsset melody58 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody58.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 			case 59: 
@@ -876,9 +847,8 @@ public class C_ButtonController : MonoBehaviour {
 				barabans [i].GetComponent<AudioSource> ().clip = harship [i].clip;
 			}
 				active_sounds = harship;
-			TextAsset a20 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms29 = new MemoryStream (a20.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms29));
+			TextAsset melody59 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody59.bytes)));
 			StartCoroutine (f_Play_rej3 (timing, note));
 				break;
 
@@ -898,9 +868,8 @@ public class C_ButtonController : MonoBehaviour {
 			// Restart the demo from the first note with the new instrument.
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a21 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms30 = new MemoryStream (a21.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms30));
+			TextAsset melody70 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody70.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -917,9 +886,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = guitar;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a22 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms31 = new MemoryStream (a22.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms31));
+			TextAsset melody71 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody71.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -936,9 +904,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = trump;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a23 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms32 = new MemoryStream (a23.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms32));
+			TextAsset melody72 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody72.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -955,9 +922,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = violin;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a24 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms33 = new MemoryStream (a24.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms33));
+			TextAsset melody73 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody73.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -974,9 +940,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = orch;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a25 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms34 = new MemoryStream (a25.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms34));
+			TextAsset melody74 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody74.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -993,9 +958,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = bells;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a26 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms35 = new MemoryStream (a26.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms35));
+			TextAsset melody75 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody75.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -1012,9 +976,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = accor;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a27 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms36 = new MemoryStream (a27.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms36));
+			TextAsset melody76 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody76.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -1031,9 +994,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = flute;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a28 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms37 = new MemoryStream (a28.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms37));
+			TextAsset melody77 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody77.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -1050,9 +1012,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = barab;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a29 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms38 = new MemoryStream (a29.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms38));
+			TextAsset melody78 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody78.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -1069,9 +1030,8 @@ public class C_ButtonController : MonoBehaviour {
 				active_sounds = harship;
 			ind2 = 0;
 				icon.GetComponent<SpriteRenderer> ().sprite = sp;
-			TextAsset a30 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
-			MemoryStream ms39 = new MemoryStream (a30.bytes);
-			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (ms39));
+			TextAsset melody79 = (TextAsset)Resources.Load (current_sound, typeof(TextAsset));
+			C_XMLReader.f_ReadXml (timing, note, new XmlTextReader (new MemoryStream (melody79.bytes)));
 			print (note.Count);
 			print (timing.Count);
                 StartCoroutine(f_Play_rej2(timing, note));
@@ -1183,7 +1143,7 @@ public class C_ButtonController : MonoBehaviour {
                     current_melody = 1;
 					current_melody1 = 16;
 					current_sound = "02_Bye Bye Baby";
-					TextAsset a = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
+					TextAsset melody = (TextAsset)Resources.Load ("02_Bye Bye Baby", typeof(TextAsset));
 					if (GameObject.Find ("menu").GetComponent<Animator>().GetBool("vipad"))
 					{
 						GameObject.Find("menu").GetComponent<Animator>().SetBool("nazad", true);
@@ -1193,8 +1153,7 @@ public class C_ButtonController : MonoBehaviour {
 					// running one is stopped first, or it would go on beside the new one.
 					StopAllCoroutines ();
 					access2 = true;
-					MemoryStream ms = new MemoryStream(a.bytes);
-					C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(ms));
+					C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(new MemoryStream(melody.bytes)));
                     StartCoroutine(f_Play_rej3(timing, note));
 				}
                 else if (hit.collider.tag == "mus")
@@ -1225,9 +1184,8 @@ public class C_ButtonController : MonoBehaviour {
 					active_sounds = bells;
 					icon.GetComponent<SpriteRenderer> ().sprite = icons [10].sprite;
 				    current_sound = "02_Bye Bye Baby";
-                    TextAsset a = (TextAsset)Resources.Load("02_Bye Bye Baby", typeof(TextAsset));
-					MemoryStream ms = new MemoryStream(a.bytes);
-                    C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(ms));
+                    TextAsset melody = (TextAsset)Resources.Load("02_Bye Bye Baby", typeof(TextAsset));
+                    C_XMLReader.f_ReadXml(timing, note, new XmlTextReader(new MemoryStream(melody.bytes)));
 					print (note.Count);
 					print (timing.Count);
                     // Must be true before f_Play_rej2 starts, or its loop exits at once. A
