@@ -23,15 +23,15 @@ public class CK_Dark : MonoBehaviour
 		instance = this;
 		print (instance);
 	}
-	public void f_zatemnenie(GameObject _curent, GameObject _destination)
+	public void f_zatemnenie(GameObject _current, GameObject _destination)
 	{
-		StartCoroutine(_zatemnenie(_curent, _destination));
+		StartCoroutine(_zatemnenie(_current, _destination));
 	}
 
 	IEnumerator _zatemnenie(params object[] arg)
 	{
-		GameObject _gmo1 = (GameObject)arg[0];
-		GameObject _gmo2 = (GameObject)arg[1];
+		GameObject _current = (GameObject)arg[0];
+		GameObject _destination = (GameObject)arg[1];
 		// darkEnd stays false from here until the fade back out finishes, so other scripts can
 		// wait on it.
 		darkEnd = false;
@@ -48,8 +48,8 @@ public class CK_Dark : MonoBehaviour
 			yield return null;
 		}
 		// Views switch only while the screen is fully dark.
-		_gmo1.SetActive(false);
-		_gmo2.SetActive(true);
+		_current.SetActive(false);
+		_destination.SetActive(true);
 		yield return null;
 		while (msr_spriterend.color.a >= 0)
 		{
@@ -85,27 +85,27 @@ public class CK_Dark : MonoBehaviour
 		}
 	}
 
-	public void  f_EndLvl(string index, int index1)
+	public void  f_EndLvl(string sceneName, int buildIndex)
 	{
-		StartCoroutine(c_EndScene(index, index1));
+		StartCoroutine(c_EndScene(sceneName, buildIndex));
 	}
-	IEnumerator c_EndScene(params object []index)
+	IEnumerator c_EndScene(params object []arg)
 	{
-		string indstr = (string)index[0];
-		int indint = (int)index[1];
+		string sceneName = (string)arg[0];
+		int buildIndex = (int)arg[1];
 		while (msr_spriterend.color.a <= 1)
 		{
 			msr_spriterend.color += new Color(0, 0, 0, alfa * Time.deltaTime);
 			yield return null;
 		}
 		// An empty name means load by build index instead of by scene name.
-		if (indstr == String.Empty)
+		if (sceneName == String.Empty)
 		{
-			Application.LoadLevel(indint);
+			Application.LoadLevel(buildIndex);
 		}
 		else
 		{
-			Application.LoadLevel(indstr);
+			Application.LoadLevel(sceneName);
 		}
 
 	}
