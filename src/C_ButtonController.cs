@@ -94,7 +94,7 @@ public class C_ButtonController : MonoBehaviour {
     bool access1 = true;
     bool access = true;
     bool access2 = true;
-    private int id_3 = -1;
+    private int current_drum = -1;
     /// <summary>
     /// Resource name of the melody last loaded. Cases 50-59 and 70-79 reload it, so a melody must
     /// have been chosen earlier for those ids.
@@ -1444,40 +1444,40 @@ public class C_ButtonController : MonoBehaviour {
 			while (ind2 <= timing1.Count && access2) {
 				if (ind2 == 0) {
 					// Karaoke maps pitches onto seven drums only: 72 and 74 wrap to drums 0 and 1.
-					// A pitch outside the list leaves id_3 at its previous value.
+					// A pitch outside the list leaves current_drum at its previous value.
 					switch (note [0]) {
 						case 60:
-							id_3 = 0;						
+							current_drum = 0;						
 							break;
 						case 62:
-							id_3 = 1;						
+							current_drum = 1;						
 							break;
 						case 64:
-							id_3 = 2;						
+							current_drum = 2;						
 							break;
 						case 65:
-							id_3 = 3;						
+							current_drum = 3;						
 							break;
 						case 67:
-							id_3 = 4;						
+							current_drum = 4;						
 							break;
 						case 69:
-							id_3 = 5;						
+							current_drum = 5;						
 							break;
 						case 70:
-							id_3 = 6;						
+							current_drum = 6;						
 							break;
 						case 72:
-							id_3 = 0;						
+							current_drum = 0;						
 							break;
 						case 74:
-							id_3 = 1;						
+							current_drum = 1;						
 							break;
 					}
 					// Each drum needs a child named "note2" with an Animator.
-					barabans [id_3].transform.Find ("note2").gameObject.SetActive (true);
-					barabans [id_3].transform.Find ("note2").transform.parent.gameObject.GetComponent<SpriteRenderer> ().color = Color.red;
-					barabans [id_3].transform.Find ("note2").GetComponent<Animator> ().SetBool ("rej", true);
+					barabans [current_drum].transform.Find ("note2").gameObject.SetActive (true);
+					barabans [current_drum].transform.Find ("note2").transform.parent.gameObject.GetComponent<SpriteRenderer> ().color = Color.red;
+					barabans [current_drum].transform.Find ("note2").GetComponent<Animator> ().SetBool ("rej", true);
 
 					// After this, ind2 points one pair past the highlighted note. timing1[ind2 -
 					// 2] and timing1[ind2 - 1] are therefore that note's start and end.
@@ -1489,50 +1489,50 @@ public class C_ButtonController : MonoBehaviour {
 						hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.mousePosition), Vector2.zero);
 						// The tap is matched by tag, so each drum needs its own tag, and the
 						// tapped collider must carry it.
-						if (hit.collider != null && hit.collider.tag == barabans [id_3].tag) {
-							barabans [id_3].GetComponent<AudioSource> ().Play ();
+						if (hit.collider != null && hit.collider.tag == barabans [current_drum].tag) {
+							barabans [current_drum].GetComponent<AudioSource> ().Play ();
 							// Taps that arrive during this wait are not seen. For example, with a
 							// start of 1000 and an end of 1400, the drum plays 0.4 s before the
 							// next note appears.
 							yield return new WaitForSeconds ((timing1 [ind2 - 1] - timing1 [ind2 - 2]) / 1000f);
-							barabans [id_3].GetComponent<AudioSource> ().Stop ();
-							barabans [id_3].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f);
+							barabans [current_drum].GetComponent<AudioSource> ().Stop ();
+							barabans [current_drum].GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f);
 							if (ind2 < timing1.Count) {					
 								switch (note [ind2]) {
 									case 60:
-										id_3 = 0;						
+										current_drum = 0;						
 										break;
 									case 62:
-										id_3 = 1;						
+										current_drum = 1;						
 										break;
 									case 64:
-										id_3 = 2;						
+										current_drum = 2;						
 										break;
 									case 65:
-										id_3 = 3;						
+										current_drum = 3;						
 										break;
 									case 67:
-										id_3 = 4;						
+										current_drum = 4;						
 										break;
 									case 69:
-										id_3 = 5;						
+										current_drum = 5;						
 										break;
 									case 70:
-										id_3 = 6;						
+										current_drum = 6;						
 										break;
 									case 72:
-										id_3 = 0;						
+										current_drum = 0;						
 										break;
 									case 74:
-										id_3 = 1;						
+										current_drum = 1;						
 										break;
 								}
 								// After the last pair is played, ind2 stops advancing and the
 								// loop keeps waiting on the same drum until access2 is cleared.
 								if (ind2 < note.Count - 1) {
-									barabans [id_3].transform.Find ("note2").gameObject.SetActive (true);
-									barabans [id_3].transform.Find ("note2").transform.parent.gameObject.GetComponent<SpriteRenderer> ().color = Color.red;
-									barabans [id_3].transform.Find ("note2").GetComponent<Animator> ().SetBool ("rej", true);
+									barabans [current_drum].transform.Find ("note2").gameObject.SetActive (true);
+									barabans [current_drum].transform.Find ("note2").transform.parent.gameObject.GetComponent<SpriteRenderer> ().color = Color.red;
+									barabans [current_drum].transform.Find ("note2").GetComponent<Animator> ().SetBool ("rej", true);
 									ind2 += 2;
 								} 
 
